@@ -7,11 +7,13 @@ public class JobTests
 {
     private static readonly Point Centre = new Point(427, 240);
 
+    private static bool Dark(Color colour) => colour.GetBrightness() < 0.5f;
+
     // Dark pixels in the rows from top to bottom; the credit and counter lie above row 40.
     private static List<Point> Dark(Bitmap window, int top, int bottom) =>
         (from y in Enumerable.Range(top, bottom - top)
          from x in Enumerable.Range(0, window.Width)
-         where window.GetPixel(x, y).GetBrightness() < 0.5f
+         where Dark(window.GetPixel(x, y))
          select new Point(x, y)).ToList();
 
     private static List<Point> Burst(Bitmap window) => Dark(window, 40, window.Height - 40);
@@ -45,7 +47,7 @@ public class JobTests
     }
 
     [Fact]
-    public void BurstAfterAPulseReachesFarPastTheCentre()
+    public void SpreadEasesAndAPulseSwellsTheBurst()
     {
         Assert.Equal("42.4", Run.At(60).Fields["lvalue"]);
         Assert.Equal("340", Run.At(450).Fields["lvalue"]);
@@ -61,7 +63,7 @@ public class JobTests
         var burst = Burst(window);
         Assert.All(burst, point => Assert.True(
             (from dx in new[] { -1, 0, 1 } from dy in new[] { -1, 0, 1 } select window.GetPixel(2 * Centre.X - point.X + dx, 2 * Centre.Y - point.Y + dy))
-            .Any(colour => colour.GetBrightness() < 0.5f), point.ToString()));
+            .Any(Dark), point.ToString()));
     }
 
     [Fact]
